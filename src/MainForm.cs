@@ -280,7 +280,9 @@ namespace illcatGUI
             try
             {
                 // Stderr is read in one go after exit, while stdout is read line by line through
-                // events.
+                // events. WaitForExit() returns once those events have all been raised, so that
+                // Dispose below cuts none of them off.
+                proc.WaitForExit();
                 string error = proc.StandardError.ReadToEnd();
                 if (error != "")
                 {
