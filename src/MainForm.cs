@@ -119,8 +119,9 @@ namespace illcatGUI
         {
             if (((string) comboBoxCoordSystemInput.SelectedItem).Equals("NAD83_2011_Lat_Long"))
             {
-                // Adds the lat/long entry back, because the else branch removes it.
-                comboBoxUnitsInput.Items.Add("Latitude/Longitude");
+                // Adds the lat/long entry back where the else branch has removed it.
+                if (!comboBoxUnitsInput.Items.Contains("Latitude/Longitude"))
+                { comboBoxUnitsInput.Items.Add("Latitude/Longitude"); }
                 comboBoxUnitsInput.SelectedItem = "Latitude/Longitude";
                 comboBoxUnitsInput.Enabled = false;
                 labelSPY.Text = "Lat:";
@@ -151,7 +152,8 @@ namespace illcatGUI
         {
             if (((string) comboBoxCoordSystemOutput.SelectedItem).Equals("NAD83_2011_Lat_Long"))
             {
-                comboBoxUnitsOutput.Items.Add("Latitude/Longitude");
+                if (!comboBoxUnitsOutput.Items.Contains("Latitude/Longitude"))
+                { comboBoxUnitsOutput.Items.Add("Latitude/Longitude"); }
                 comboBoxUnitsOutput.SelectedItem = "Latitude/Longitude";
                 comboBoxUnitsOutput.Enabled = false;
             }
