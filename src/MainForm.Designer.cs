@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Diagnostics;
 
@@ -92,6 +93,7 @@ namespace illcatGUI
                         if (errOut != "")
                         {
                             MessageBox.Show(errOut, "Python Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            this.Shown += new System.EventHandler(this.MyForm_CloseOnStart);
                             return;
                         }
                         pyVerStr = procOut.ReadToEnd().Trim().Split(' ')[1];
@@ -102,6 +104,7 @@ namespace illcatGUI
             {
                 MessageBox.Show("Python executable not found in PATH environment variable. Please add a Python 3 or later executable to the Windows path or install a Python3 launcher.");
                 this.Shown += new System.EventHandler(this.MyForm_CloseOnStart);
+                return;
             }
 
             if (pyVerStr[0] != '3')
@@ -111,8 +114,6 @@ namespace illcatGUI
                 syncContext = SynchronizationContext.Current;
                 return;
             }
-
-            pythonCmd = "py";
 
             this.groupBoxMode = new System.Windows.Forms.GroupBox();
             this.radioButtonModeFileInput = new System.Windows.Forms.RadioButton();
@@ -390,13 +391,15 @@ namespace illcatGUI
                 {
                     using (var procOut = proc.StandardOutput)
                     {
+                        Task<string> listing = procOut.ReadToEndAsync();
                         string errOut = proc.StandardError.ReadToEnd();
                         if (errOut != "")
                         {
                             MessageBox.Show(errOut, "ILCAT Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            this.Shown += new System.EventHandler(this.MyForm_CloseOnStart);
                             return;
                         }
-                        systemsPrimitive = procOut.ReadToEnd().Split('\n');
+                        systemsPrimitive = listing.Result.Trim().Split('\n');
                         for (int i = 0; i < systemsPrimitive.Length; i++) { systemsPrimitive[i] = systemsPrimitive[i].Trim(); }
                     }
                 }

@@ -21,7 +21,7 @@ namespace illcatGUI
         /// </summary>
         private SynchronizationContext syncContext;
         /// <summary>
-        /// Set during InitializeComponent, and "py" once the Python 3 check passes.
+        /// Set during InitializeComponent: "py" when the launcher is on PATH, else "python".
         /// </summary>
         private string pythonCmd;
 
@@ -281,16 +281,16 @@ namespace illcatGUI
         {
             try
             {
-                // Stderr is read in one go after exit, while stdout is read line by line through
-                // events. WaitForExit() returns once those events have all been raised, so that
-                // Dispose below cuts none of them off.
+                // Stderr is read whole from the start of the run, while stdout is read line by line
+                // through events. WaitForExit() returns once those events have all been raised, so
+                // that Dispose below cuts none of them off.
                 proc.WaitForExit();
-                string error = proc.StandardError.ReadToEnd();
+                string error = errorOutput.Result;
+                proc.Dispose();
                 if (error != "")
                 {
                     throw new Exception(error);
                 }
-                proc.Dispose();
                 
                 eventHandled.TrySetResult(true);
             }
@@ -306,6 +306,10 @@ namespace illcatGUI
         /// Kept as a field so ILCATExited can reach the process. Each run replaces it.
         /// </summary>
         private System.Diagnostics.Process proc;
+        /// <summary>
+        /// The run's stderr, read while it runs so that a full pipe cannot stall the script.
+        /// </summary>
+        private Task<string> errorOutput;
 
         async private void ButtonRunClick(object sender, EventArgs e)
         {
@@ -370,6 +374,7 @@ namespace illcatGUI
                 proc.OutputDataReceived += StdOutEventHandler;
                 proc.Start();
                 proc.BeginOutputReadLine();
+                errorOutput = proc.StandardError.ReadToEndAsync();
             }
             catch (Exception err)
             {
@@ -392,11 +397,16 @@ namespace illcatGUI
             // Disable interactive components other than textbox
             this.Enabled = false;
 
-            // waits until either event completes or timeout
-            await Task.WhenAny(eventHandled.Task, Task.Delay(300000));
+            // waits until either event completes or timeout. A script still running after 300000 ms
+            // (five minutes) is stopped, and the run fails once its exit has been handled.
+            if (await Task.WhenAny(eventHandled.Task, Task.Delay(300000)) != eventHandled.Task)
+            {
+                failed = true;
+                proc.Kill();
+                await eventHandled.Task;
+                MessageBox.Show("The ILCAT script did not finish within five minutes and was stopped.", "ILCAT Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
 
-            // The wait ends after 300000 ms (five minutes) even if the script has not exited. In
-            // that case failed is still false, and whatever lines arrived so far are saved.
             if (radioButtonModeFileInput.Checked && !failed)
             {
                 writeOutputFile(textBoxFPathDisplay.Text, fileOutput);

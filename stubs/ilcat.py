@@ -75,7 +75,7 @@ def convert(args, transformer, y_text, x_text):
 def main():
     args = parser.parse_args()
     if args.l:
-        sys.stdout.write("\n".join(SYSTEMS))
+        print("\n".join(SYSTEMS))
         return
     if args.mode is None or args.i is None or args.o is None:
         parser.error("a mode (coord or file), -i and -o are needed")

@@ -69,6 +69,19 @@ namespace illcatGUI.Tests
             answering.Start();
         }
 
+        // Puts a folder first on PATH, for the form's search and for Mono's, holding a launcher of this
+        // name (with and without .exe) that runs the given shell lines.
+        static void Launcher(string name, string lines)
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "launcher-" + name)).FullName;
+            foreach (string file in new[] { name, name + ".exe" })
+            {
+                File.WriteAllText(Path.Combine(folder, file), "#!/bin/sh\n" + lines + "\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(folder, file)).WaitForExit();
+            }
+            Environment.SetEnvironmentVariable("PATH", folder + ";:" + folder + ":/usr/bin:/bin");
+        }
+
         void ChooseSystems(string input, string output)
         {
             Find<ComboBox>("comboBoxCoordSystemInput").SelectedItem = input;
@@ -113,7 +126,7 @@ namespace illcatGUI.Tests
         }
 
         [Fact]
-        public void StartWithoutPythonOrTheScriptSaysSoAndCloses()
+        public void StartWithoutPython3OrTheScriptSaysSoAndCloses()
         {
             string path = Environment.GetEnvironmentVariable("PATH");
             string here = Environment.CurrentDirectory;
@@ -130,10 +143,25 @@ namespace illcatGUI.Tests
                 Open();
                 WaitFor(() => form.IsDisposed);
                 Assert.Contains("ILCAT script not found", messages);
+                Environment.CurrentDirectory = here;
+
+                // Python 2 tells its version on stderr.
+                Launcher("py", "echo 'Python 2.7.18' >&2");
+                Open();
+                WaitFor(() => form.IsDisposed);
+                Assert.Contains("Python Error: Python 2.7.18", messages);
+
+                // A Python that cannot start the script: the listing of systems fails on stderr.
+                Environment.SetEnvironmentVariable("PATH", path);
+                Environment.SetEnvironmentVariable("PYTHONHOME", "/nonexistent");
+                Open();
+                WaitFor(() => form.IsDisposed);
+                Assert.Contains("ILCAT Error: Python path configuration", messages);
             }
             finally
             {
                 Environment.SetEnvironmentVariable("PATH", path);
+                Environment.SetEnvironmentVariable("PYTHONHOME", null);
                 Environment.CurrentDirectory = here;
             }
         }
@@ -151,6 +179,20 @@ namespace illcatGUI.Tests
             var output = Find<RichTextBox>("richTextBoxOutput");
             WaitFor(() => output.Text.Contains("4594437.969,449922.224"));
             Assert.StartsWith("-u ilcat.py coord -c=\"41.5,87.6\" -v -w -i NAD83_2011_Lat_Long", output.Text);
+
+            // With python.exe on PATH and no py launcher, runs go through python.
+            string path = Environment.GetEnvironmentVariable("PATH");
+            try
+            {
+                Launcher("python", "exec /usr/bin/python3 \"$@\"");
+                Open();
+                ChooseSystems("NAD83_2011_Lat_Long", "NAD83_2011_UTM_16N");
+                TypePoint("41.5", "87.6");
+                Run();
+                output = Find<RichTextBox>("richTextBoxOutput");
+                WaitFor(() => output.Text.Contains("4594437.96894895,449922.22441062 meters"));
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
         }
 
         [Fact]
@@ -184,6 +226,16 @@ namespace illcatGUI.Tests
             Run();
             WaitFor(() => messages != "");
             Assert.Contains("ILCAT Error: ilcat.py: not a number: 'x'", messages);
+            Assert.False(File.Exists(saved));
+            answering.Dispose();
+
+            // More on stderr than its pipe holds (Python's import trace) neither stalls the run nor saves.
+            messages = "";
+            saved = ChooseFile("A,41.5,87.6");
+            Environment.SetEnvironmentVariable("PYTHONVERBOSE", "2");
+            try { Run(); }
+            finally { Environment.SetEnvironmentVariable("PYTHONVERBOSE", null); }
+            Assert.StartsWith("ILCAT Error: ", messages);
             Assert.False(File.Exists(saved));
         }
 
