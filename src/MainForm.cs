@@ -43,7 +43,7 @@ namespace illcatGUI
         /// </summary>
         private string ILCATCmdBuilder(object sender, EventArgs e)
         {
-            string script_path = ILCAT_PATH;
+            string ilcmd = ILCAT_PATH;
 
             // Coordinate input mode
             if (radioButtonModeSingleInput.Checked)
@@ -51,66 +51,66 @@ namespace illcatGUI
                 // Check for empty textboxes
                 if (textBoxSPY.Text == ""|| textBoxSPX.Text == "") { return ""; }
 
-                script_path+=" coord";
+                ilcmd+=" coord";
                 // Y comes first, then X. Quotes and backslashes are stripped because the pair sits
                 // inside -c="...". For example, Y " 41.5 " and X "87.6" become -c="41.5,87.6".
                 string coords = (textBoxSPY.Text.Trim() + "," + textBoxSPX.Text.Trim()).Replace("\"", "").Replace("\\", "");
-                script_path += " -c=\"" + coords + "\"";
+                ilcmd += " -c=\"" + coords + "\"";
             }
             else
             {
-                script_path += " file";
+                ilcmd += " file";
                 // Check for empty path
                 if (textBoxFPathDisplay.Text == "") { return ""; }
                 // The path is quoted so a path with spaces stays one argument.
-                script_path += " -f \"" + textBoxFPathDisplay.Text + "\"";
+                ilcmd += " -f \"" + textBoxFPathDisplay.Text + "\"";
             }
             // Other options
-            if (checkBoxVerbose.Checked) { script_path += " -v"; }
-            if (checkBoxWesting.Checked) { script_path += " -w"; }
-            if (checkBoxNoids.Checked) { script_path += " --noids"; }
+            if (checkBoxVerbose.Checked) { ilcmd += " -v"; }
+            if (checkBoxWesting.Checked) { ilcmd += " -w"; }
+            if (checkBoxNoids.Checked) { ilcmd += " --noids"; }
 
             // Input system and units
             if (comboBoxCoordSystemInput.SelectedItem == null) { return ""; }
             // A lat/long system gets no -iu flag, so the units combo is ignored.
             if (comboBoxCoordSystemInput.SelectedItem.ToString() == "NAD83_2011_Lat_Long")
-            { script_path+=" -i NAD83_2011_Lat_Long" ; }
+            { ilcmd+=" -i NAD83_2011_Lat_Long" ; }
             else
             {
-                script_path += " -i " + comboBoxCoordSystemInput.SelectedItem.ToString();
+                ilcmd += " -i " + comboBoxCoordSystemInput.SelectedItem.ToString();
                 switch (comboBoxUnitsInput.SelectedItem.ToString())
                 {
-                    case "International Feet": script_path += " -iu intlft"; break;
-                    case "US Survey Feet"    : script_path += " -iu ussurveyft"; break;
+                    case "International Feet": ilcmd += " -iu intlft"; break;
+                    case "US Survey Feet"    : ilcmd += " -iu ussurveyft"; break;
                     // "Meters" and any other unlisted text both map to meters.
-                    default: script_path += " -iu meters"; break;
+                    default: ilcmd += " -iu meters"; break;
                 }
             }
 
             // Output system and units
             if (comboBoxCoordSystemOutput.SelectedItem == null) { return ""; }
             if (comboBoxCoordSystemOutput.SelectedItem.ToString() == "NAD83_2011_Lat_Long")
-            { script_path+=" -o NAD83_2011_Lat_Long" ; }
+            { ilcmd+=" -o NAD83_2011_Lat_Long" ; }
             else
             {
-                script_path += " -o " + comboBoxCoordSystemOutput.SelectedItem.ToString();
+                ilcmd += " -o " + comboBoxCoordSystemOutput.SelectedItem.ToString();
                 switch (comboBoxUnitsOutput.SelectedItem.ToString())
                 {
-                    case "International Feet": script_path += " -ou intlft"; break;
-                    case "US Survey Feet"    : script_path += " -ou ussurveyft"; break;
-                    case "Meters"            : script_path += " -ou meters"; break;
+                    case "International Feet": ilcmd += " -ou intlft"; break;
+                    case "US Survey Feet"    : ilcmd += " -ou ussurveyft"; break;
+                    case "Meters"            : ilcmd += " -ou meters"; break;
                     // "All" and any other unlisted text map to -ou all.
-                    default: script_path += " -ou all"; break;
+                    default: ilcmd += " -ou all"; break;
                 }
             }
 
             // Compute Precision & rounding
-            script_path += " -p " + numericUpDownPrecision.Value.ToString();
+            ilcmd += " -p " + numericUpDownPrecision.Value.ToString();
             // The designer limits rounding to 0-50 and precision to 15-50. Both are whole numbers,
             // so no decimal separator appears.
-            script_path += " -r " + numericUpDownRounding.Value.ToString();
+            ilcmd += " -r " + numericUpDownRounding.Value.ToString();
 
-            return script_path;
+            return ilcmd;
         }
 
         // Combo box event handlers 
@@ -277,7 +277,7 @@ namespace illcatGUI
         /// Runs on a thread-pool thread once the script exits. Any text on stderr counts as
         /// failure. TrySetResult lets a second completion pass without throwing.
         /// </summary>
-        void ILCATExited(object sender, System.EventArgs e)
+        void ILCATExited(object sender, EventArgs e)
         {
             try
             {
@@ -305,7 +305,7 @@ namespace illcatGUI
         /// <summary>
         /// Kept as a field so ILCATExited can reach the process. Each run replaces it.
         /// </summary>
-        private System.Diagnostics.Process proc;
+        private Process proc;
         /// <summary>
         /// The run's stderr, read while it runs so that a full pipe cannot stall the script.
         /// </summary>
@@ -353,22 +353,19 @@ namespace illcatGUI
                     EnableRaisingEvents=true
                 };
                 proc.Exited+=ILCATExited;
-                DataReceivedEventHandler StdOutEventHandler = null;
-                StdOutEventHandler = delegate(object sender1, DataReceivedEventArgs args1)
+                DataReceivedEventHandler StdOutEventHandler = delegate(object sendingProcess, DataReceivedEventArgs outLine)
                 {
                     // The mode is read on every line. The form is disabled during the run, so the
                     // mode cannot change mid-run.
                     if (radioButtonModeFileInput.Checked)
                     {
-                        fileOutput.Add(args1.Data);
+                        fileOutput.Add(outLine.Data);
                     }
                     else
                     {
-                        void anonymous(object _) =>
-                            richTextBoxOutput.AppendText(args1.Data + "\n");
                         // Output events arrive on a background thread, so the text box update is
                         // posted to the UI thread.
-                        syncContext.Post(anonymous, null);
+                        syncContext.Post(_ => richTextBoxOutput.AppendText(outLine.Data + "\n"), null);
                     }
                 };
                 proc.OutputDataReceived += StdOutEventHandler;
@@ -390,7 +387,7 @@ namespace illcatGUI
             if (checkBoxAutoClear.Checked)
             { syncContext.Post(_ => richTextBoxOutput.Clear(), null); }
 
-            // Write ILCAT commann in Textbox:
+            // Write ILCAT command in Textbox:
             if (checkBoxVerbose.Checked)
             { syncContext.Post(_ => richTextBoxOutput.AppendText(ilcmd + "\n\n"), null); }
 
@@ -433,7 +430,7 @@ namespace illcatGUI
             { buttonCopy.Enabled = buttonRun.Enabled = false; }
 
             double testValue;
-            if (double.TryParse(textBoxSPY.Text.ToString(), out testValue))
+            if (double.TryParse(textBoxSPY.Text, out testValue))
             {
                 // "N" shows only for 0 < Y < 360, and other numbers blank it. Text that does not
                 // parse leaves the label as it was.
@@ -448,7 +445,7 @@ namespace illcatGUI
             // Reuses the Y handler to refresh the button state.
             TextBoxSPYTextChanged(sender, e);
             double testValue;
-            if (double.TryParse(textBoxSPX.Text.ToString(), out testValue))
+            if (double.TryParse(textBoxSPX.Text, out testValue))
             {
                 // With positive westing on, 0 to 360 reads as W and -360 to below 0 as E. With it
                 // off, these are reversed. Values outside ±360 blank the label.
@@ -462,8 +459,8 @@ namespace illcatGUI
 
         private void AboutToolStripMenuItemClick(object sender, EventArgs e)
         {
-            AboutForm mf = new AboutForm();
-            mf.Show();
+            AboutForm aboutForm = new AboutForm();
+            aboutForm.Show();
         }
 
         private void CheckBoxAutoClearCheckedChanged(object sender, EventArgs e)
