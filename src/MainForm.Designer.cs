@@ -22,7 +22,7 @@ namespace illcatGUI
             base.Dispose(disposing);
         }
 
-        private void MyForm_CloseOnStart(object sender, EventArgs e)
+        private void MainFormCloseOnStart(object sender, EventArgs e)
         {
             Close();
         }
@@ -61,7 +61,7 @@ namespace illcatGUI
                     { hasPyLauncher = true; }
                 }
 
-                if (hasPyLauncher) { if (hasPython) { break; } }
+                if (hasPyLauncher && hasPython) { break; }
             }
 
             if (hasPython)
@@ -93,7 +93,7 @@ namespace illcatGUI
                         if (errOut != "")
                         {
                             MessageBox.Show(errOut, "Python Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                            this.Shown += new System.EventHandler(this.MyForm_CloseOnStart);
+                            this.Shown += new System.EventHandler(this.MainFormCloseOnStart);
                             return;
                         }
                         pyVerStr = procOut.ReadToEnd().Trim().Split(' ')[1];
@@ -103,14 +103,14 @@ namespace illcatGUI
             else
             {
                 MessageBox.Show("Python executable not found in PATH environment variable. Please add a Python 3 or later executable to the Windows path or install a Python3 launcher.");
-                this.Shown += new System.EventHandler(this.MyForm_CloseOnStart);
+                this.Shown += new System.EventHandler(this.MainFormCloseOnStart);
                 return;
             }
 
             if (pyVerStr[0] != '3')
             {
                 MessageBox.Show("Version 3 or later Python executable not found in PATH environment variable. Please add a Python 3 or later executable to the Windows path or install a Python3 launcher.\n\nFound version: " + pyVerStr);
-                this.Shown += new System.EventHandler(this.MyForm_CloseOnStart);
+                this.Shown += new System.EventHandler(this.MainFormCloseOnStart);
                 syncContext = SynchronizationContext.Current;
                 return;
             }
@@ -374,14 +374,13 @@ namespace illcatGUI
             this.comboBoxCoordSystemOutput.FormattingEnabled = true;
 
             // Check existence of ILCAT script and ask it for the list of coordinate systems
-            string[] systemsPrimitive;
+            string[] coordSystems;
 
             if (File.Exists(ILCAT_PATH))
             {
-                string             arg1      = "-u " + ILCAT_PATH + " -l";
                 ProcessStartInfo   info      = new ProcessStartInfo();
                 info.FileName              = pythonCmd;
-                info.Arguments             = arg1;
+                info.Arguments             = "-u " + ILCAT_PATH + " -l";
                 info.RedirectStandardError = true;
                 info.UseShellExecute       = false;
                 info.RedirectStandardOutput= true;
@@ -396,22 +395,22 @@ namespace illcatGUI
                         if (errOut != "")
                         {
                             MessageBox.Show(errOut, "ILCAT Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                            this.Shown += new System.EventHandler(this.MyForm_CloseOnStart);
+                            this.Shown += new System.EventHandler(this.MainFormCloseOnStart);
                             return;
                         }
-                        systemsPrimitive = listing.Result.Trim().Split('\n');
-                        for (int i = 0; i < systemsPrimitive.Length; i++) { systemsPrimitive[i] = systemsPrimitive[i].Trim(); }
+                        coordSystems = listing.Result.Trim().Split('\n');
+                        for (int i = 0; i < coordSystems.Length; i++) { coordSystems[i] = coordSystems[i].Trim(); }
                     }
                 }
             }
             else
             {
                 MessageBox.Show("ILCAT script not found in the folder containing this executable. To resolve this issue, please copy the 'ilcat.py' script file that should have accompanied this executable into the folder in which you saved the latter.");
-                this.Shown += new System.EventHandler(this.MyForm_CloseOnStart);
+                this.Shown += new System.EventHandler(this.MainFormCloseOnStart);
                 return;
             }
 
-            this.comboBoxCoordSystemOutput.Items.AddRange(systemsPrimitive);
+            this.comboBoxCoordSystemOutput.Items.AddRange(coordSystems);
             this.comboBoxCoordSystemOutput.Location = new System.Drawing.Point(204, 73);
             this.comboBoxCoordSystemOutput.Name = "comboBoxCoordSystemOutput";
             this.comboBoxCoordSystemOutput.Size = new System.Drawing.Size(253, 21);
@@ -423,7 +422,7 @@ namespace illcatGUI
             this.comboBoxCoordSystemInput.Anchor = ((AnchorStyles)(((AnchorStyles.Top|AnchorStyles.Left)|AnchorStyles.Right)));
             this.comboBoxCoordSystemInput.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxCoordSystemInput.FormattingEnabled = true;
-            this.comboBoxCoordSystemInput.Items.AddRange(systemsPrimitive);
+            this.comboBoxCoordSystemInput.Items.AddRange(coordSystems);
             this.comboBoxCoordSystemInput.Location = new System.Drawing.Point(204, 19);
             this.comboBoxCoordSystemInput.Name = "comboBoxCoordSystemInput";
             this.comboBoxCoordSystemInput.Size = new System.Drawing.Size(253, 21);
